@@ -1,4 +1,3 @@
-using MK71.ConnectionClasses;
 using MK71.Packets;
 
 namespace MK71

@@ -81,6 +81,7 @@ namespace MK71
                         // shows the data-damaged warning.
                         numericUpDownPWM_Period.Value=pWMSettings.PWM_Period;
                         // массив значений ШИМ в вольты
+                        y = new double[pWMSettings.PWM_Size];
                         for (int i = 0; i < pWMSettings.PWM_Size; i++)
                         {
                             // Each buffer byte becomes volts as b/255·5, so 255 → 5 V and 0 → 0 V,
@@ -109,7 +110,7 @@ namespace MK71
         void SaveToSructure()
         {
             // CalcYPoints needs FunctionTree set, so this relies on bAccept_Click parsing the
-            // expression first; bOk_Click calls this without parsing.
+            // expression first.
             try
             {
                 // Throws on text that is empty or above 255; the catch below turns that into a
@@ -283,6 +284,7 @@ namespace MK71
             // интервал разности
             double h = 2 * Math.PI / pWMSettings.PWM_Size;
             double mid = (MaxVal - MinVal) / 2;
+            y = new double[pWMSettings.PWM_Size];
             // Samples one full cycle of the expression over [0, 2π) and maps its [-1, 1] range
             // onto 0–5 V: y = f·2.5 + 2.5. With PWM_Size 4, h = π/2, so f is taken at 0, π/2, π
             // and 3π/2; sin gives 2.5, 5, 2.5, 0 V. Results outside 0–5 V are clamped.
@@ -309,7 +311,7 @@ namespace MK71
             {
                 // Point i is drawn at i·PWM_Period/1000 ms, and the axis runs to a full cycle, so
                 // the last point is one step before the right edge.
-                xx[i] = (double)i * pWMSettings.PWM_Period/1000;
+                xx[i] = (double)i * (double)pWMSettings.PWM_Period/1000;
             }
             // список точек графика
             PointPairList pointPairList = new PointPairList(xx, y);
@@ -371,8 +373,8 @@ namespace MK71
 
         private void bOk_Click(object sender, EventArgs e)
         {
-            // перезаписать данные
-            SaveToSructure();
+            // применить, как по кнопке "Применить"
+            bAccept_Click(sender, e);
             // спрятать
             Hide();
         }

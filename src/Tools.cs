@@ -184,13 +184,17 @@ public class ComPortForm : Form
         //если окно открыто и вызов извне
         if (this.Visible && logListBox.InvokeRequired)
         {
-            // A call made on the UI thread adds nothing. BeginInvoke queues the add without
-            // blocking the caller.
+            // BeginInvoke queues the add without blocking the caller.
             logListBox.BeginInvoke(new EventHandler((s, e) =>
                 {
                     // Selecting the new item keeps the list scrolled to the latest line.
                     if (Text != "") logListBox.SelectedIndex = logListBox.Items.Add(Text);
                 }));
+        }
+        //вызов из потока окна
+        else if (this.Visible && Text != "")
+        {
+            logListBox.SelectedIndex = logListBox.Items.Add(Text);
         }
     }
     private void ShowMessage(string strMessage)
