@@ -201,9 +201,12 @@ namespace MK71.Tests
             });
         }
 
-        public static System.Drawing.Color Lamp(System.Drawing.Image image)
+        /// <summary>
+        /// Цвет лампы в середине ее рисунка
+        /// </summary>
+        public static int Lamp(System.Drawing.Image image)
         {
-            return ((System.Drawing.Bitmap)image).GetPixel(4, 4);
+            return ((System.Drawing.Bitmap)image).GetPixel(4, 4).ToArgb();
         }
 
         static void CloseModal()
