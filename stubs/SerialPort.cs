@@ -120,31 +120,26 @@ namespace System.IO.Ports
                     Answer.Add((byte)(Frame[1] == c_ModuleAdress ? 0x01 : 0x00));
                     break;
                 case 0x44: //чтение
-                {
-                    int k = 2;
-                    int Address = s_TwoByteAddress ? (Frame[k++] << 8) : 0;
-                    Address += Frame[k++];
-                    int Count = Frame[k++];
-                    Answer.Add(0x45);
-                    for (int i = 1; i < k; i++)
-                        Answer.Add(Frame[i]);
-                    for (int i = 0; i < Count; i++)
-                        Answer.Add(s_Memory[(Address + i) & 0xFFFF]);
-                    break;
-                }
                 case 66: //запись
                 {
                     int k = 2;
                     int Address = s_TwoByteAddress ? (Frame[k++] << 8) : 0;
                     Address += Frame[k++];
                     int Count = Frame[k++];
+                    //ответ повторяет идентификатор плюс один, адреса и размер запроса
+                    Answer.Add((byte)(Frame[0] + 1));
+                    for (int i = 1; i < k; i++)
+                        Answer.Add(Frame[i]);
+                    if (Frame[0] == 0x44)
+                    {
+                        for (int i = 0; i < Count; i++)
+                            Answer.Add(s_Memory[(Address + i) & 0xFFFF]);
+                        break;
+                    }
                     if (Address >= (int)CommandPacket_MC01.EAdresses.ResetModul && Count == 1)
                         Command((CommandPacket_MC01.EAdresses)Address, (CommandPacket_MC01.ECodes)Frame[k]);
                     else
                         Array.Copy(Frame, k, s_Memory, Address, Math.Min(Count, s_Memory.Length - Address));
-                    Answer.Add(0x43);
-                    for (int i = 1; i < k; i++)
-                        Answer.Add(Frame[i]);
                     if (s_TwoByteAddress)
                         Answer.Add(0x00); //резерв
                     Answer.Add(0x00); //запись не отклонена
