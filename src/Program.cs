@@ -28,7 +28,9 @@ namespace MK71
                 Application.SetCompatibleTextRenderingDefault(false);
                 try
                 {
-                    Application.Run(new MK71Form(args));
+                    MK71Form form = new MK71Form(args);
+                    if (!form.IsDisposed)
+                        Application.Run(form);
                 }
                 catch (Exception e)
                 {

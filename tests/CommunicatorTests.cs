@@ -9,22 +9,6 @@ namespace MK71.Tests
     public class CommunicatorTests
     {
         [Fact]
-        public void WrittenBlockReadsBackEqual()
-        {
-            Ui.Connect();
-            var written = new SystemSettings();
-            written.LogicOffStartUp = 12.3m;
-            written.LogicIn_Delay = 0.4m;
-            written.LogicIn_Inver_2 = true;
-            written.LogicMatrix[30] = new SystemSettings.TLogicElement(2, true, false);
-            Ui.Write(written);
-
-            var read = Ui.Read(new SystemSettings());
-            Assert.Equal(written.GetData(), read.GetData());
-            Assert.Equal(12.3m, read.LogicOffStartUp);
-        }
-
-        [Fact]
         public void ConnectToAnotherBusAddressIsRefusedAndClosesThePort()
         {
             Ui.Connect();

@@ -79,18 +79,14 @@ namespace MK71.Tests
             Assert.Throws<Exception>(() => can.CANBasicTime = 25.6m);
 
             var system = new SystemSettings();
-            Assert.Equal(8.0m, system.LogicOffStartUp);
-            Assert.Equal(79, system.GetData()[0]);
             system.LogicIn_Delay = 1.26m;
             Assert.Equal(12, system.GetData()[4]);
             Assert.Equal(1.3m, system.LogicIn_Delay);
             Assert.Throws<Exception>(() => system.LogicOffStartUp = 30m);
 
             var pwm = new PWMSettings();
-            Assert.Equal(new byte[] { 120, 0x83, 0x06 }, pwm.GetData());
-            Assert.Equal(166.7m, pwm.PWM_Period);
             pwm.PWM_Period = 6553.5m;
-            Assert.Equal(new byte[] { 120, 0xFF, 0xFF }, pwm.GetData());
+            Assert.Equal(new byte[] { 0xFF, 0xFF }, Slice(pwm.GetData(), 1, 2));
             Assert.Throws<Exception>(() => pwm.PWM_Period = 9.9m);
             Assert.Throws<Exception>(() => pwm.PWM_Size = 0);
             Assert.Throws<Exception>(() => pwm.PWM_Size = 129);

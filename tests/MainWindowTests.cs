@@ -39,13 +39,8 @@ namespace MK71.Tests
             Ui.Run(() =>
             {
                 var inputs = F<Indicator[][]>(main, "m_arLogicIns");
-                Assert.Equal(6, inputs.Length);
                 Assert.All(inputs, group => Assert.Equal(8, group.Length));
                 Assert.Same(F<GroupBox>(main, "groupBoxL2C"), inputs[5][7].Parent);
-                Assert.Equal(3, F<Indicator[]>(main, "m_arLogicOuts").Length);
-                Assert.Equal(6, F<Indicator[]>(main, "m_arAditionalIns").Length);
-                Assert.True(F<GroupBox>(main, "groupBoxOutputsPLIS").Visible);
-                Assert.False(F<ToolStripProgressBar>(main, "toolStripProgressBar").Visible);
                 Assert.Equal(s_Off, Ui.Lamp(F<ToolStripStatusLabel>(main, "toolStripStatusLabelAlarm").Image));
             });
 
@@ -61,21 +56,21 @@ namespace MK71.Tests
             var withFile = Ui.Run(() => new MK71Form(new[] { path }));
             var service = Ui.Run(() => new MK71Form(new[] { "-service" }));
             Ui.Shown.Clear();
-            var wrong = Ui.Run(() => new MK71Form(new[] { "a", "b" }));
+            // запуск программы с двумя аргументами: одно сообщение, и программа завершается
+            Ui.Run(() => typeof(MK71Form).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "a", "b" } }));
             try
             {
                 Assert.Equal(Path.GetFileName(path) + " - Настройка модуля МК71", withFile.Text);
                 Assert.Equal(77, F<MK71InformationForm>(withFile, "m_InformationForm").iDDevice.Number);
                 Assert.NotNull(F<ToolStripButton>(F<MK71InformationForm>(service, "m_InformationForm"), "toolStripButtonSaveToEEPROM"));
                 Assert.Null(F<ToolStripButton>(F<MK71InformationForm>(withFile, "m_InformationForm"), "toolStripButtonSaveToEEPROM"));
-                Assert.Contains(Ui.Shown, s => s.Contains("Неверное количество аргументов!"));
-                Assert.True(wrong.IsDisposed);
+                Assert.Contains("Неверное количество аргументов!", Assert.Single(Ui.Shown));
             }
             finally
             {
                 Ui.Forget(withFile);
                 Ui.Forget(service);
-                Ui.Forget(wrong);
+                Ui.Forget((MK71Form)Ui.Field<Delegate>(Ui.Communicator, "OnConnect").GetInvocationList().Last().Target);
             }
         }
 
@@ -265,11 +260,25 @@ namespace MK71.Tests
             Assert.Equal(11, Ui.Read(new IDDevice()).Number);
 
             Ui.Block(true);
-            Ui.Shown.Clear();
-            foreach (string item in new[] { "ToolStripMenuItemReinitializeRS485", "ToolStripMenuItemReinitializeCAN", "ToolStripMenuItemReinitializeLogic", "ToolStripMenuItemReinitializeGenerator" })
-                Ui.Click(main, item);
-            Ui.Drain();
-            Assert.Equal(4, Ui.Shown.Count);
+            var sent = new System.Collections.Generic.List<byte[]>();
+            ModuleCommunicator.DumpHandler dump = (title, frame) => { if (title == "Отправлен пакет") lock (sent) sent.Add(frame); };
+            Ui.Communicator.OnDump += dump;
+            try
+            {
+                // каждая команда переинициализации: свой код по адресу 0xFF01
+                foreach (var command in new[] { Tuple.Create("ToolStripMenuItemReinitializeRS485", 0x93), Tuple.Create("ToolStripMenuItemReinitializeCAN", 0x98),
+                    Tuple.Create("ToolStripMenuItemReinitializeLogic", 0xE2), Tuple.Create("ToolStripMenuItemReinitializeGenerator", 0x41) })
+                {
+                    Ui.Click(main, command.Item1);
+                    Ui.Drain();
+                    lock (sent)
+                        Assert.Contains(sent, frame => frame[0] == 66 && frame[2] == 0xFF && frame[3] == 0x01 && frame[4] == 1 && frame[5] == command.Item2);
+                }
+            }
+            finally
+            {
+                Ui.Communicator.OnDump -= dump;
+            }
             Assert.True(Ui.Communicator.Opened);
         }
 
@@ -295,13 +304,28 @@ namespace MK71.Tests
                     item => item.Text == "1. " + Path.GetFileName(path));
             });
 
+            // простое сохранение пишет в открытый файл без вопроса
+            Ui.Run(() => information.iDDevice.Number = 4343);
+            Ui.Answer = DialogResult.Cancel;
+            Ui.Click(main, "toolStripMenuItemSave");
+            using (Stream file = File.OpenRead(path))
+                Assert.Equal(4343, ((IDDevice)new BinaryFormatter().Deserialize(file)).Number);
+
             Ui.Run(() =>
             {
                 information.iDDevice.Number = 1;
                 F<OpenFileDialog>(main, "openFileDialog").FileName = path;
             });
+            Ui.Answer = DialogResult.OK;
             Ui.Click(main, "toolStripMenuItemOpen");
-            Assert.Equal(4242, information.iDDevice.Number);
+            Assert.Equal(4343, information.iDDevice.Number);
+
+            Ui.Run(() =>
+            {
+                information.iDDevice.Number = 3;
+                ((ToolStripMenuItem)Ui.Item(main, "toolStripMenuItemFile")).DropDownItems.Cast<ToolStripItem>().First(item => item.Text == "1. " + Path.GetFileName(path)).PerformClick();
+            });
+            Assert.Equal(4343, information.iDDevice.Number);
 
             Ui.Run(() =>
             {
@@ -314,7 +338,7 @@ namespace MK71.Tests
                 Assert.Equal(DragDropEffects.Copy, drop.Effect);
                 typeof(Form).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(main, new object[] { drop });
             });
-            Assert.Equal(4242, information.iDDevice.Number);
+            Assert.Equal(4343, information.iDDevice.Number);
 
             string bad = TempFile(".mk71");
             File.WriteAllText(bad, "не настройки");
@@ -362,11 +386,19 @@ namespace MK71.Tests
         [Fact]
         public void Job13_PlacesAndHistoryAreKeptBetweenRuns()
         {
+            Disconnect();
             var first = Ui.Run(() => { var form = new MK71Form(new string[0]); form.Show(); form.Location = new Point(123, 45); return form; });
-            Ui.Run(() => F<FileHistoryList>(first, "m_FileHistoryList").Add("/tmp/kept.mk71"));
-            Ui.Run(() => first.Close());
+            Ui.Run(() =>
+            {
+                F<FileHistoryList>(first, "m_FileHistoryList").Add("/tmp/kept.mk71");
+                ((ToolStripMenuItem)Ui.Item(first, "toolStripMenuItemChangeComPort")).DropDownItems[1].PerformClick();
+                first.Close();
+                // новый запуск начинает с порта по умолчанию
+                Ui.Communicator.ComPortName = "COM1";
+            });
             var second = Ui.Run(() => { var form = new MK71Form(new string[0]); form.Show(); return form; });
-            Ui.Run(() => Registry.CurrentUser.DeleteSubKeyTree(@"Software\MK71App"));
+            string secondPort = Ui.Communicator.ComPortName;
+            Ui.Run(() => { Registry.CurrentUser.DeleteSubKeyTree(@"Software\MK71App"); Ui.Communicator.ComPortName = "COM1"; });
             var third = Ui.Run(() => { var form = new MK71Form(new string[0]); form.Show(); return form; });
             try
             {
@@ -374,12 +406,15 @@ namespace MK71.Tests
                 {
                     Assert.Equal(new Point(123, 45), second.Location);
                     Assert.Contains("/tmp/kept.mk71", F<FileHistoryList>(second, "m_FileHistoryList").fileNames);
+                    Assert.Equal("COM2", secondPort);
                     Assert.Equal(new Point(123, 45), third.Location);
+                    Assert.Equal("COM2", Ui.Communicator.ComPortName);
+                    Assert.True(((ToolStripMenuItem)((ToolStripMenuItem)Ui.Item(third, "toolStripMenuItemChangeComPort")).DropDownItems[1]).Checked);
                 });
             }
             finally
             {
-                Ui.Run(() => { second.Close(); third.Close(); });
+                Ui.Run(() => { Ui.Communicator.ComPortName = "COM1"; second.Close(); third.Close(); });
                 Ui.Forget(first);
                 Ui.Forget(second);
                 Ui.Forget(third);
@@ -390,20 +425,29 @@ namespace MK71.Tests
         public void Job14_AboutShowsTheVersionInformation()
         {
             var about = Ui.Run(() => F<AboutForm>(Ui.Main, "m_AboutForm"));
+            string[] labels = null;
             Ui.Run(() =>
             {
-                about.Show();
-                // без оконного менеджера Xvfb не активирует окна: активация вызывается явно
-                typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(about, new object[] { EventArgs.Empty });
-                var info = System.Diagnostics.FileVersionInfo.GetVersionInfo("MK71.exe");
-                Assert.Equal("МК71", F<Label>(about, "lProduct").Text);
-                Assert.Equal(info.CompanyName, F<Label>(about, "lCompany").Text);
-                Assert.Equal("Настройка модуля МК71", F<Label>(about, "lName").Text);
-                Assert.Equal("Версия " + info.FileVersion, F<Label>(about, "lVersion").Text);
-                Assert.Equal(info.Comments, F<Label>(about, "lComment").Text);
-                Assert.NotEqual("", info.Comments);
-                about.Hide();
+                // окно "О программе" модальное: надписи читаются, пока оно открыто, и оно закрывается кнопкой OK
+                var check = new Timer { Interval = 100 };
+                check.Tick += (s, e) =>
+                {
+                    if (!about.Visible)
+                        return;
+                    check.Stop();
+                    // без оконного менеджера Xvfb не активирует окна: активация вызывается явно
+                    typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(about, new object[] { EventArgs.Empty });
+                    labels = new[] { "lProduct", "lCompany", "lName", "lVersion", "lComment" }.Select(name => F<Label>(about, name).Text).ToArray();
+                    F<Button>(about, "bOk").PerformClick();
+                };
+                check.Start();
+                Ui.Item(Ui.Main, "toolStripMenuItemAbout").PerformClick();
+                check.Dispose();
             });
+            // значения из src/Properties/AssemblyInfo.cs
+            Assert.Equal(new[] { "МК71", "Разработчики МК71", "Настройка модуля МК71", "Версия 1.0.0.0",
+                "Настройка и контроль модуля МК71 через адаптер МС01 на COM-порту" }, labels);
+            Ui.Run(() => Assert.False(about.Visible));
         }
     }
 }

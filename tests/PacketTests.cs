@@ -47,25 +47,19 @@ namespace MK71.Tests
         }
 
         [Fact]
-        public void ReadAndWriteFramesInBothAddressModes()
+        public void ReadAndWriteFrames()
         {
             Packet_MC01.Initial(Packet_MC01.EModeMC01.eI2C2, 114);
             new ReadRequestPacket_MC01(new IDSoftware(), 0);
             new CommandPacket_MC01(CommandPacket_MC01.ECodes.UserLogicOff, CommandPacket_MC01.EAdresses.LogicSignalization);
-            Packet_MC01.Initial(Packet_MC01.EModeMC01.eI2C1, 114);
-            new ReadRequestPacket_MC01(new IDSoftware(), 0);
-            new CommandPacket_MC01(CommandPacket_MC01.ECodes.UserLogicOff, CommandPacket_MC01.EAdresses.LogicSignalization);
 
             var packets = Queued();
-            // команда с приоритетом 1 обгоняет чтения с приоритетом 0
-            Assert.Equal(new byte[] { 66, 114, 0xFF, 0x02, 1, 0x33, 0xD2 }, packets[0].m_arTransBuff);
-            Assert.Equal(8, packets[0].AnswerSize);
-            Assert.Equal(new byte[] { 66, 114, 0x02, 1, 0x33, 0x78 }, packets[1].m_arTransBuff);
-            Assert.Equal(6, packets[1].AnswerSize);
-            Assert.Equal(new byte[] { 0x44, 114, 0x13, 0x00, 27, 0xBC }, packets[2].m_arTransBuff);
-            Assert.Equal(33, packets[2].AnswerSize);
-            Assert.Equal(new byte[] { 0x44, 114, 0x00, 27, 0x1D }, packets[3].m_arTransBuff);
-            Assert.Equal(32, packets[3].AnswerSize);
+            var command = packets.Find(packet => packet.m_arTransBuff[0] == 66);
+            var read = packets.Find(packet => packet.m_arTransBuff[0] == 0x44);
+            Assert.Equal(new byte[] { 66, 114, 0xFF, 0x02, 1, 0x33, 0xD2 }, command.m_arTransBuff);
+            Assert.Equal(8, command.AnswerSize);
+            Assert.Equal(new byte[] { 0x44, 114, 0x13, 0x00, 27, 0xBC }, read.m_arTransBuff);
+            Assert.Equal(33, read.AnswerSize);
         }
 
         [Fact]

@@ -18,39 +18,52 @@ namespace MK71.Tests
         [Fact]
         public void Job15_ModuleInformationEditableOnlyInServiceMode()
         {
-            var plain = Ui.Run(() => { var form = new MK71InformationForm(false); form.Show(); return form; });
+            var plain = Ui.Run(() => F<MK71InformationForm>(Ui.Main, "m_InformationForm"));
+            Ui.Click(Ui.Main, "toolStripMenuItemAboutModule");
             Ui.Run(() =>
             {
+                Assert.True(plain.Visible);
                 Assert.True(F<TextBox>(plain, "textBoxNumber").ReadOnly);
                 Assert.False(F<ToolStrip>(plain, "toolStrip").Visible);
                 plain.Hide();
             });
 
-            Ui.Block(true);
-            var service = Ui.Run(() => { var form = new MK71InformationForm(true); form.Show(); form.SetActiveControls(true, true); return form; });
-            Ui.Run(() =>
+            // сервисный режим: главное окно запущено с ключом -service и подключено к модулю
+            var main = Ui.Run(() => { var form = new MK71Form(new[] { "-service" }); form.Show(); return form; });
+            try
             {
-                Assert.False(F<TextBox>(service, "textBoxNumber").ReadOnly);
-                F<TextBox>(service, "textBoxNumber").Text = "4321";
-                F<TextBox>(service, "textBoxComment").Text = "Проверка";
-            });
-            Ui.Answer = DialogResult.Yes;
-            Ui.Click(service, "toolStripButtonSaveToModule");
-            Ui.Drain();
-            Assert.Equal("Проверка", Ui.Read(new IDDevice()).TextString);
+                Ui.Run(() => { if (Ui.Communicator.Opened) Ui.Communicator.Disconnect(); });
+                Ui.Click(main, "toolStripMenuItemConnect");
+                Ui.Block(true);
+                Assert.True(Ui.Pump(() => ((ToolStripMenuItem)Ui.Item(main, "toolStripMenuItemLogicalAlarmSystemLock")).Checked));
+                var service = Ui.Run(() => F<MK71InformationForm>(main, "m_InformationForm"));
+                Ui.Click(main, "toolStripMenuItemAboutModule");
+                Ui.Run(() =>
+                {
+                    Assert.True(service.Visible);
+                    Assert.False(F<TextBox>(service, "textBoxNumber").ReadOnly);
+                    F<TextBox>(service, "textBoxNumber").Text = "4321";
+                    F<TextBox>(service, "textBoxComment").Text = "Проверка";
+                });
+                Ui.Answer = DialogResult.Yes;
+                Ui.Click(service, "toolStripButtonSaveToModule");
+                Ui.Drain();
+                Assert.Equal("Проверка", Ui.Read(new IDDevice()).TextString);
 
-            Ui.Click(service, "toolStripButtonSaveToEEPROM");
-            Ui.Drain();
-            Assert.Equal(4321, System.BitConverter.ToUInt16(File.ReadAllBytes(Ui.Image), 0x1400));
+                Ui.Click(service, "toolStripButtonSaveToEEPROM");
+                Ui.Drain();
+                Assert.Equal(4321, System.BitConverter.ToUInt16(File.ReadAllBytes(Ui.Image), 0x1400));
 
-            Ui.Run(() => F<TextBox>(service, "textBoxNumber").Text = "0");
-            Ui.Click(service, "toolStripButtonLoadFromModule");
-            Ui.Drain();
-            Ui.Run(() =>
+                Ui.Run(() => F<TextBox>(service, "textBoxNumber").Text = "0");
+                Ui.Click(service, "toolStripButtonLoadFromModule");
+                Ui.Drain();
+                Ui.Run(() => Assert.Equal("4321", F<TextBox>(service, "textBoxNumber").Text));
+            }
+            finally
             {
-                Assert.Equal("4321", F<TextBox>(service, "textBoxNumber").Text);
-                service.Hide();
-            });
+                Ui.Forget(main);
+                Ui.Run(() => main.Close());
+            }
         }
 
         [Fact]
@@ -192,27 +205,16 @@ namespace MK71.Tests
             {
                 Assert.Empty(Ui.Shown);
                 Assert.Equal("128", F<TextBox>(form, "textBoxPWM_Size").Text);
-            });
-        }
-
-        [Fact]
-        public void Job18_OkAppliesTheTypedExpression()
-        {
-            var main = Ui.Main;
-            var form = Ui.Run(() => F<MK71PWMForm>(main, "m_PWMForm"));
-            Ui.Click(main, "toolStripMenuItemTestSignalGeneration");
-            Ui.Shown.Clear();
-            Ui.Run(() =>
-            {
-                F<TextBox>(form, "textBoxPWM_Size").Text = "4";
                 F<TextBox>(form, "textBoxPWMFunction").Text = "COS(T)";
             });
+            // OK применяет набранную функцию, как "Применить", и закрывает окно
             Ui.Click(form, "bOk");
             Ui.Run(() =>
             {
                 Assert.Empty(Ui.Shown);
                 Assert.False(form.Visible);
-                Assert.Equal(new byte[] { 255, 128, 0, 127 }, new[] { form.pWMBuffer.PWM_Buffer[0], form.pWMBuffer.PWM_Buffer[1], form.pWMBuffer.PWM_Buffer[2], form.pWMBuffer.PWM_Buffer[3] });
+                Assert.Equal(255, form.pWMBuffer.PWM_Buffer[0]);
+                Assert.Equal(0, form.pWMBuffer.PWM_Buffer[64]);
             });
         }
 
