@@ -113,7 +113,7 @@ namespace MK71
             {
                 case ',':
                 case '.':
-                    { NumberFormatInfo nfi = new CultureInfo("ru-RU").NumberFormat; e.KeyChar = nfi.NumberDecimalSeparator[0]; break; }
+                    { NumberFormatInfo nfi = CultureInfo.CurrentCulture.NumberFormat; e.KeyChar = nfi.NumberDecimalSeparator[0]; break; }
                 case '0':
                 case '1':
                 case '2':
@@ -124,10 +124,10 @@ namespace MK71
                 case '7':
                 case '8':
                 case '9':
+                case '\b':
                     break;
                 default:
-                    // Setting KeyChar to zero swallows the key; unlike KeyPressUInt, backspace is
-                    // not listed here, so it is swallowed too.
+                    // Setting KeyChar to zero swallows the key.
                     e.KeyChar = (char)0; break;
             }
 
@@ -139,7 +139,7 @@ namespace MK71
             {
                 case ',':
                 case '.':
-                    {NumberFormatInfo nfi = new CultureInfo("ru-RU").NumberFormat;e.KeyChar = nfi.NumberDecimalSeparator[0]; break; }
+                    {NumberFormatInfo nfi = CultureInfo.CurrentCulture.NumberFormat;e.KeyChar = nfi.NumberDecimalSeparator[0]; break; }
                 // A minus sign is accepted anywhere in the text; CheckFloat01 resets a misplaced
                 // one to Min.
                 case '-':
@@ -153,6 +153,7 @@ namespace MK71
                 case '7':
                 case '8':
                 case '9':
+                case '\b':
                     break;
                 default:
                     e.KeyChar = (char)0; break;
@@ -198,6 +199,7 @@ namespace MK71
                 case '7':
                 case '8':
                 case '9':
+                case '\b':
                     break;
                 default:
                     e.KeyChar = (char)0; break;
@@ -205,14 +207,15 @@ namespace MK71
 
         } 
         /// <summary>
-        /// Keeps every other key and only changes a comma or period to the ru-RU decimal separator.
+        /// Keeps every other key and only changes a comma or period to the decimal separator of the
+        /// current culture, which the expression parser reads.
         /// </summary>
         public static void KeyPressFunction(KeyPressEventArgs e)
         {
             
             if (e.KeyChar == ',' || e.KeyChar == '.')
             {
-                NumberFormatInfo nfi = new CultureInfo("ru-RU").NumberFormat;
+                NumberFormatInfo nfi = CultureInfo.CurrentCulture.NumberFormat;
                 e.KeyChar = nfi.NumberDecimalSeparator[0];
             }
 

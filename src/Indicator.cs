@@ -74,7 +74,7 @@ namespace MK71
             : this()
         {
             // The blink timer is attached only by the longer constructors after this body runs.
-            // Without one, switching to eBlink cannot work.
+            // Without one, switching to eBlink leaves the lamp unchanged.
             m_TimerBlink = null;
 
             m_OffColor = Color.FromArgb(192, 192, 192);
@@ -135,7 +135,7 @@ namespace MK71
         {
             // Detaching Blink before setting a steady colour stops the next timer tick from
             // overwriting it.
-            if (m_IndicatorStatus == EIndicatorStatus.eBlink)
+            if (m_IndicatorStatus == EIndicatorStatus.eBlink && m_TimerBlink != null)
             {
                 m_TimerBlink.Tick -= Blink; 
             }
@@ -155,6 +155,7 @@ namespace MK71
             // balanced with the attach below.
             if (    (IndicatorStatus != EIndicatorStatus.eBlink)
                   & (m_IndicatorStatus == EIndicatorStatus.eBlink)
+                  & (m_TimerBlink != null)
                 )
             {
                 m_TimerBlink.Tick -= Blink; 
@@ -173,8 +174,8 @@ namespace MK71
                     break;
                 case EIndicatorStatus.eBlink:
                     // Blink is subscribed only on entry into blinking, so repeated eBlink calls
-                    // never add it twice.
-                    if (m_IndicatorStatus != EIndicatorStatus.eBlink)
+                    // never add it twice. A lamp without a blink timer keeps its colour.
+                    if (m_IndicatorStatus != EIndicatorStatus.eBlink && m_TimerBlink != null)
                     {
                         m_TimerBlink.Tick += Blink; 
                     }
@@ -223,20 +224,24 @@ namespace MK71
         private void SetIndicatorColor(Color IndCol)
         {
             m_IndColor = IndCol;
-            m_Lamp.FillEllipse(
-                new SolidBrush(m_IndColor),
-                0,
-                0,
-                this.Image.Width - 1,
-                this.Image.Height - 1
-                );
-            m_Lamp.DrawEllipse(
-                new Pen(System.Drawing.Color.Black),
-                0,
-                0,
-                this.Image.Width - 1,
-                this.Image.Height - 1
-                );
+            using (SolidBrush Brush = new SolidBrush(m_IndColor))
+            using (Pen Pen = new Pen(System.Drawing.Color.Black))
+            {
+                m_Lamp.FillEllipse(
+                    Brush,
+                    0,
+                    0,
+                    this.Image.Width - 1,
+                    this.Image.Height - 1
+                    );
+                m_Lamp.DrawEllipse(
+                    Pen,
+                    0,
+                    0,
+                    this.Image.Width - 1,
+                    this.Image.Height - 1
+                    );
+            }
             this.Invalidate();
         }
         ///<summary>

@@ -84,7 +84,7 @@ namespace MK71
         /// <summary>
         /// Copies the controls back into the structures. If an address text is empty or out of
         /// range, Convert throws after the earlier fields are already written. Accept then stays
-        /// enabled.
+        /// enabled, and OK keeps the form open for the value to be corrected.
         /// </summary>
         private void SaveToSructure()
         {
@@ -116,7 +116,8 @@ namespace MK71
         private void bOk_Click(object sender, EventArgs e)
         {
             SaveToSructure();
-            Hide();
+            if (!bAccept.Enabled)
+                Hide();
         }
 
         private void bCancel_Click(object sender, EventArgs e)

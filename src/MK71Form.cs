@@ -309,8 +309,13 @@ namespace MK71
             {
                 clr = Color.Yellow;
             }
-            Graphics.FromImage(toolStripStatusLabelWarning.Image).FillEllipse(new SolidBrush(clr), 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelWarning.Image.Height - 1);
-            Graphics.FromImage(toolStripStatusLabelWarning.Image).DrawEllipse(new Pen(Color.Black), 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelWarning.Image.Height - 1);
+            using (Graphics Lamp = Graphics.FromImage(toolStripStatusLabelWarning.Image))
+            using (SolidBrush Brush = new SolidBrush(clr))
+            using (Pen Pen = new Pen(Color.Black))
+            {
+                Lamp.FillEllipse(Brush, 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelWarning.Image.Height - 1);
+                Lamp.DrawEllipse(Pen, 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelWarning.Image.Height - 1);
+            }
             toolStripStatusLabelWarning.Invalidate();
         }
 
@@ -321,8 +326,13 @@ namespace MK71
             {
                 clr = Color.Red;
             }
-            Graphics.FromImage(toolStripStatusLabelAlarm.Image).FillEllipse(new SolidBrush(clr), 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelAlarm.Image.Height - 1);
-            Graphics.FromImage(toolStripStatusLabelAlarm.Image).DrawEllipse(new Pen(Color.Black), 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelAlarm.Image.Height - 1);
+            using (Graphics Lamp = Graphics.FromImage(toolStripStatusLabelAlarm.Image))
+            using (SolidBrush Brush = new SolidBrush(clr))
+            using (Pen Pen = new Pen(Color.Black))
+            {
+                Lamp.FillEllipse(Brush, 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelAlarm.Image.Height - 1);
+                Lamp.DrawEllipse(Pen, 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelAlarm.Image.Height - 1);
+            }
             toolStripStatusLabelAlarm.Invalidate();
         }
 
@@ -601,6 +611,7 @@ namespace MK71
                 try
                 {
                     BinaryFormatter loadFormatter = new BinaryFormatter();
+                    loadFormatter.Binder = new SettingsFileBinder();
                     m_InformationForm.iDDevice = (IDDevice)loadFormatter.Deserialize(loadFile);
                     if (Update)
                         m_InformationForm.LoadFromStructure();
@@ -659,8 +670,13 @@ namespace MK71
             {
                 clr = Color.Lime;
             }
-            Graphics.FromImage(toolStripStatusLabelOnConnect.Image).FillEllipse(new SolidBrush(clr), 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelOnConnect.Image.Height - 1);
-            Graphics.FromImage(toolStripStatusLabelOnConnect.Image).DrawEllipse(new Pen(Color.Black), 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelOnConnect.Image.Height - 1);
+            using (Graphics Lamp = Graphics.FromImage(toolStripStatusLabelOnConnect.Image))
+            using (SolidBrush Brush = new SolidBrush(clr))
+            using (Pen Pen = new Pen(Color.Black))
+            {
+                Lamp.FillEllipse(Brush, 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelOnConnect.Image.Height - 1);
+                Lamp.DrawEllipse(Pen, 0, 0, toolStripStatusLabelOnConnect.Image.Width - 1, toolStripStatusLabelOnConnect.Image.Height - 1);
+            }
             toolStripStatusLabelOnConnect.Invalidate();
         }
 
@@ -831,7 +847,7 @@ namespace MK71
             sub_key.Close();
 
             sub_key = key.CreateSubKey(@"Shell\Open\Command");
-            sub_key.SetValue("", Application.ExecutablePath + " \"%1\"");
+            sub_key.SetValue("", "\"" + Application.ExecutablePath + "\" \"%1\"");
 
             sub_key.Close();
 

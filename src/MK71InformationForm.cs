@@ -132,9 +132,9 @@ namespace MK71
         }
 
         /// <summary>
-        /// Saves information from controls to internal data structure
+        /// Saves information from controls to internal data structure; false if a value is wrong
         /// </summary>
-        private void SaveToSructure()
+        private bool SaveToSructure()
         {
             // Conversion is field by field, so if one value does not parse or exceeds its range
             // (UInt16 0..65535, Byte 0..255), earlier fields are already updated and later ones
@@ -147,12 +147,14 @@ namespace MK71
                 iDDevice.Assembler = Convert.ToByte(textBoxAssembler.Text);
                 iDDevice.Adjuster = Convert.ToByte(textBoxAdjuster.Text);
                 iDDevice.TextString = textBoxComment.Text;
+                return true;
             }
             catch
             {
                 MessageBox.Show("Невозможно сохранить данные!", "Внимание",
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Warning);
+                return false;
             }
         }
 
@@ -162,10 +164,10 @@ namespace MK71
 
         private void bOk_Click(object sender, EventArgs e)
         {
-            SaveToSructure();
             // Hiding fires VisibleChanged, which reloads from the structure; it does not send
-            // anything to the module.
-            this.Hide();
+            // anything to the module. A wrong value keeps the form open.
+            if (SaveToSructure())
+                this.Hide();
         }
 
         private void MK71InformationForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -221,9 +223,9 @@ namespace MK71
             MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // Controls are copied into iDDevice first; if a conversion fails the warning
-                // appears but the write is still sent with the partly updated structure.
-                SaveToSructure();
-                new WriteRequestPacket_MC01(iDDevice, 0x00);
+                // appears and nothing is sent.
+                if (SaveToSructure())
+                    new WriteRequestPacket_MC01(iDDevice, 0x00);
             }
         }
 

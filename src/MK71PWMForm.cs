@@ -373,10 +373,12 @@ namespace MK71
 
         private void bOk_Click(object sender, EventArgs e)
         {
-            // применить, как по кнопке "Применить"
-            bAccept_Click(sender, e);
-            // спрятать
-            Hide();
+            // применить изменения, как по кнопке "Применить"
+            if (bAccept.Enabled)
+                bAccept_Click(sender, e);
+            // спрятать, если применилось: при ошибке кнопка "Применить" остается активной
+            if (!bAccept.Enabled)
+                Hide();
         }
 
         private void textBoxPWMFunction_KeyPress(object sender, KeyPressEventArgs e)

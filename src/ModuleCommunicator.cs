@@ -154,6 +154,13 @@ namespace MK71
                     //Обработка очереди пакетов
                     if (!Singleton<SynchPriorityQueue<Packet_MC01>>.Instance().IsEmpty)
                     {
+                        // The head is the packet already sent: its reply has not come within one
+                        // interval, which counts as a receive error and sets a retry.
+                        if (m_PacketMC01 == Singleton<SynchPriorityQueue<Packet_MC01>>.Instance().Peek())
+                        {
+                            CheckErrorsCount(++m_ReciveErrors, "Нет ответа от модуля");
+                            return;
+                        }
                         // Peek, not Dequeue: the packet stays at the head until its reply has been
                         // processed, so a retry resends the same packet.
                         m_PacketMC01 = Singleton<SynchPriorityQueue<Packet_MC01>>.Instance().Peek();
@@ -197,7 +204,7 @@ namespace MK71
             // Reads only once a full reply of the current packet's AnswerSize is buffered. A
             // partial reply is left in the port buffer until a later DataReceived event completes
             // it.
-            if (m_ComPort.IsOpen && m_ComPort.BytesToRead >= m_PacketMC01.AnswerSize)
+            if (m_ComPort.IsOpen && m_PacketMC01 != null && m_ComPort.BytesToRead >= m_PacketMC01.AnswerSize)
             {//Считывание данных и их обработка
                 m_arReciveBuff = new byte[m_PacketMC01.AnswerSize];
                 m_ComPort.Read(m_arReciveBuff, 0, m_PacketMC01.AnswerSize);
@@ -225,6 +232,7 @@ namespace MK71
                         else
                         {
                             CheckErrorsCount(++m_ReciveErrors, "Ошибка в пакете ответа на считывание данных");
+                            return;
                         }
                         break;
                     case (int)Packet_MC01.EFrameID.mcWriteResponse:
@@ -235,6 +243,7 @@ namespace MK71
                         else
                         {
                             CheckErrorsCount(++m_ReciveErrors, "Ошибка в пакете ответа на запись данных");
+                            return;
                         }
                         break;
                     case (int)Packet_MC01.EFrameID.mcCreateConnectResponse:
@@ -252,10 +261,12 @@ namespace MK71
                     default:
                         break;
                 }
-                // Any reply with the high bit clear removes the head packet, including unknown
-                // frame IDs and read or write replies that failed the check, which also set a
-                // retry.
+                // Any other reply with the high bit clear removes the head packet, including
+                // unknown frame IDs. Read or write replies that failed the check returned above,
+                // so the packet stays at the head for its retry.
                 Singleton<SynchPriorityQueue<Packet_MC01>>.Instance().Dequeue();
+                // The reply came after all, so a retry set by the timer is no longer needed.
+                m_RepeatTransmit = false;
             }
             else
             {
@@ -269,7 +280,7 @@ namespace MK71
         ///</summary>
         private void ProcessComPort_ErrorReceived(object sender, System.IO.Ports.SerialErrorReceivedEventArgs e)
         {
-            this.OnAnswerError(e.ToString());
+            this.OnAnswerError(e.EventType.ToString());
             this.OnConnect(m_ComPort.IsOpen);
         }
         ///<summary>

@@ -21,7 +21,7 @@ namespace MK71
 
             public bool ComparePriority(T element)
             {
-                return m_Element.CompareTo(element) < 0;
+                return m_Element.CompareTo(element) > 0;
             }
         }
 

@@ -375,12 +375,25 @@ public class AboutForm : Form
     {
         // This runs on every activation, so the labels are refilled each time the box regains
         // focus.
-        System.Diagnostics.FileVersionInfo MK71VersionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo("MK71.exe");
+        System.Diagnostics.FileVersionInfo MK71VersionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(AboutForm).Assembly.Location);
         lProduct.Text = MK71VersionInfo.LegalTrademarks;
         lCompany.Text = MK71VersionInfo.CompanyName;
         lName.Text = MK71VersionInfo.FileDescription;
         lVersion.Text = "Версия " + MK71VersionInfo.FileVersion;
         lComment.Text = MK71VersionInfo.Comments;
+    }
+}
+
+//Класс, пропускающий при чтении файла настроек только классы настроек программы
+class SettingsFileBinder : System.Runtime.Serialization.SerializationBinder
+{
+    public override Type BindToType(string assemblyName, string typeName)
+    {
+        // Кроме классов программы, в настройках есть только строки StringBuilder
+        Type type = (typeName == typeof(StringBuilder).FullName) ? typeof(StringBuilder) : typeof(MK71DataClass).Assembly.GetType(typeName);
+        if (type == null || !type.IsSerializable)
+            throw new System.Runtime.Serialization.SerializationException("Недопустимый тип в файле: " + typeName);
+        return type;
     }
 }
 

@@ -142,6 +142,15 @@ namespace MK71.Tests
             Assert.True(Ui.Pump(() => Ui.Lamp(lamp.Image) == Color.Lime.ToArgb()));
             Ui.Run(() =>
             {
+                // лампа без таймера мигания при мигании остается погашенной
+                var plain = new Indicator(0, 0, "", "", Color.Lime, new Panel());
+                plain.Switch(false, true);
+                plain.Switch(true);
+                plain.Switch(false, true);
+                Assert.Equal(Color.Lime.ToArgb(), Ui.Lamp(plain.Image));
+            });
+            Ui.Run(() =>
+            {
                 Assert.Equal(Color.Yellow.ToArgb(), Ui.Lamp(F<ToolStripStatusLabel>(main, "toolStripStatusLabelWarning").Image));
                 Assert.Equal(Color.Red.ToArgb(), Ui.Lamp(F<ToolStripStatusLabel>(main, "toolStripStatusLabelAlarm").Image));
                 Assert.True(((ToolStripMenuItem)Ui.Item(main, "toolStripMenuItemLogicalAlarmSystemLock")).Checked);
@@ -340,12 +349,18 @@ namespace MK71.Tests
             });
             Assert.Equal(4343, information.iDDevice.Number);
 
-            string bad = TempFile(".mk71");
+            // не файл настроек: текст и объект чужого класса
+            string bad = TempFile(".mk71"), foreign = TempFile(".mk71");
             File.WriteAllText(bad, "не настройки");
-            Ui.Run(() => F<OpenFileDialog>(main, "openFileDialog").FileName = bad);
-            Ui.Shown.Clear();
-            Ui.Click(main, "toolStripMenuItemOpen");
-            Assert.Contains(Ui.Shown, s => s.Contains("Невозможно прочитать настройки из файла."));
+            using (Stream file = File.Create(foreign))
+                new BinaryFormatter().Serialize(file, new System.Collections.ArrayList());
+            foreach (string name in new[] { bad, foreign })
+            {
+                Ui.Run(() => F<OpenFileDialog>(main, "openFileDialog").FileName = name);
+                Ui.Shown.Clear();
+                Ui.Click(main, "toolStripMenuItemOpen");
+                Assert.Contains(Ui.Shown, s => s.Contains("Невозможно прочитать настройки из файла."));
+            }
             Ui.Run(() => Assert.Equal(Path.GetFileName(path) + " - Настройка модуля МК71", main.Text));
         }
 
@@ -426,8 +441,11 @@ namespace MK71.Tests
         {
             var about = Ui.Run(() => F<AboutForm>(Ui.Main, "m_AboutForm"));
             string[] labels = null;
+            string folder = Environment.CurrentDirectory;
             Ui.Run(() =>
             {
+                // программа запущена из другой папки
+                Environment.CurrentDirectory = Path.GetTempPath();
                 // окно "О программе" модальное: надписи читаются, пока оно открыто, и оно закрывается кнопкой OK
                 var check = new Timer { Interval = 100 };
                 check.Tick += (s, e) =>
@@ -435,14 +453,27 @@ namespace MK71.Tests
                     if (!about.Visible)
                         return;
                     check.Stop();
-                    // без оконного менеджера Xvfb не активирует окна: активация вызывается явно
-                    typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(about, new object[] { EventArgs.Empty });
-                    labels = new[] { "lProduct", "lCompany", "lName", "lVersion", "lComment" }.Select(name => F<Label>(about, name).Text).ToArray();
-                    F<Button>(about, "bOk").PerformClick();
+                    try
+                    {
+                        // без оконного менеджера Xvfb не активирует окна: активация вызывается явно
+                        typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(about, new object[] { EventArgs.Empty });
+                        labels = new[] { "lProduct", "lCompany", "lName", "lVersion", "lComment" }.Select(name => F<Label>(about, name).Text).ToArray();
+                    }
+                    finally
+                    {
+                        F<Button>(about, "bOk").PerformClick();
+                    }
                 };
                 check.Start();
-                Ui.Item(Ui.Main, "toolStripMenuItemAbout").PerformClick();
-                check.Dispose();
+                try
+                {
+                    Ui.Item(Ui.Main, "toolStripMenuItemAbout").PerformClick();
+                }
+                finally
+                {
+                    check.Dispose();
+                    Environment.CurrentDirectory = folder;
+                }
             });
             // значения из src/Properties/AssemblyInfo.cs
             Assert.Equal(new[] { "МК71", "Разработчики МК71", "Настройка модуля МК71", "Версия 1.0.0.0",

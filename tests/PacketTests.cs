@@ -102,6 +102,13 @@ namespace MK71.Tests
             Assert.Same(command, packets[2]);
             Assert.Equal(0x00, packets[3].m_arTransBuff[2]);
             Assert.Equal(0x14, packets[4].m_arTransBuff[2]);
+
+            // очередь отдает первым наибольший элемент и для обычного порядка сравнения
+            var queue = new SynchPriorityQueue<int>();
+            queue.Enqueue(1);
+            queue.Enqueue(5);
+            queue.Enqueue(3);
+            Assert.Equal(5, queue.Dequeue());
         }
     }
 }

@@ -58,6 +58,24 @@ namespace MK71.Tests
                 Ui.Click(service, "toolStripButtonLoadFromModule");
                 Ui.Drain();
                 Ui.Run(() => Assert.Equal("4321", F<TextBox>(service, "textBoxNumber").Text));
+
+                // неверное значение: ничего не пишется в модуль, OK оставляет окно открытым
+                Ui.Run(() =>
+                {
+                    F<TextBox>(service, "textBoxNumber").Text = "1234";
+                    F<TextBox>(service, "textBoxAdjuster").Text = "300";
+                });
+                Ui.Shown.Clear();
+                Ui.Click(service, "toolStripButtonSaveToModule");
+                Ui.Drain();
+                Assert.Contains(Ui.Shown, s => s.Contains("Невозможно сохранить данные!"));
+                Assert.Equal(4321, Ui.Read(new IDDevice()).Number);
+                Ui.Click(service, "bOk");
+                Ui.Run(() =>
+                {
+                    Assert.True(service.Visible);
+                    service.Hide();
+                });
             }
             finally
             {
@@ -111,6 +129,15 @@ namespace MK71.Tests
             Ui.Run(() =>
             {
                 Assert.Equal("33", F<TextBox>(form, "textBoxRSAddress").Text);
+                F<TextBox>(form, "textBoxRSAddress").Text = "";
+            });
+            // пустой адрес: предупреждение, и окно остается открытым
+            Ui.Shown.Clear();
+            Ui.Click(form, "bOk");
+            Ui.Run(() =>
+            {
+                Assert.Contains(Ui.Shown, s => s.Contains("Невозможно сохранить данные!"));
+                Assert.True(form.Visible);
                 form.Hide();
             });
         }
@@ -205,6 +232,15 @@ namespace MK71.Tests
             {
                 Assert.Empty(Ui.Shown);
                 Assert.Equal("128", F<TextBox>(form, "textBoxPWM_Size").Text);
+                F<TextBox>(form, "textBoxPWMFunction").Text = "COS(T";
+            });
+            // OK с ошибкой в функции оставляет окно открытым
+            Ui.Click(form, "bOk");
+            Ui.Run(() =>
+            {
+                Assert.Contains(Ui.Shown, s => s.Contains("Ошибка в функции:"));
+                Assert.True(form.Visible);
+                Ui.Shown.Clear();
                 F<TextBox>(form, "textBoxPWMFunction").Text = "COS(T)";
             });
             // OK применяет набранную функцию, как "Применить", и закрывает окно

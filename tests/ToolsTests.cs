@@ -1,5 +1,7 @@
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -99,14 +101,31 @@ namespace MK71.Tests
         public void KeyFilters()
         {
             Assert.Equal('\0', Key(EditFunctions.KeyPressUInt, 'a'));
-            Assert.Equal('\b', Key(EditFunctions.KeyPressUInt, '\b'));
             Assert.Equal('\0', Key(EditFunctions.KeyPressInt, '+'));
             Assert.Equal('-', Key(EditFunctions.KeyPressInt, '-'));
-            Assert.Equal(',', Key(EditFunctions.KeyPressUFloat, '.'));
             Assert.Equal('\0', Key(EditFunctions.KeyPressUFloat, '-'));
             Assert.Equal('-', Key(EditFunctions.KeyPressFloat, '-'));
-            Assert.Equal(',', Key(EditFunctions.KeyPressFunction, '.'));
             Assert.Equal('S', Key(EditFunctions.KeyPressFunction, 'S'));
+            // Backspace стирает в каждом числовом поле
+            foreach (var filter in new System.Action<KeyPressEventArgs>[] { EditFunctions.KeyPressUInt, EditFunctions.KeyPressInt, EditFunctions.KeyPressUFloat, EditFunctions.KeyPressFloat })
+                Assert.Equal('\b', Key(filter, '\b'));
+
+            // точка и запятая дают разделитель, который читают Convert и разбор формулы, и в системе с точкой
+            var culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                foreach (string name in new[] { "ru-RU", "en-US" })
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+                    Assert.Equal(2.5, System.Convert.ToDouble("2" + Key(EditFunctions.KeyPressUFloat, '.') + "5"));
+                    Assert.Equal(-2.5, System.Convert.ToDouble("-2" + Key(EditFunctions.KeyPressFloat, ',') + "5"));
+                    Assert.Equal(0.5, MK71.Parser.MathExpressionParser.Parse("0" + Key(EditFunctions.KeyPressFunction, '.') + "5").Calc(0));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         static char Key(System.Action<KeyPressEventArgs> filter, char key)

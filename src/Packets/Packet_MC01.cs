@@ -57,11 +57,11 @@ namespace MK71.Packets
         }
 
         /// <summary>
-        /// Пакет с большим приоритетом "меньше", поэтому очередь ставит его впереди
+        /// Пакет с большим приоритетом "больше", и очередь ставит его впереди
         /// </summary>
         public int CompareTo(Packet_MC01 other)
         {
-            return other.m_Priority.CompareTo(m_Priority);
+            return m_Priority.CompareTo(other.m_Priority);
         }
 
         /// <summary>
