@@ -209,16 +209,16 @@ namespace MK71
         /// </summary>
         private void toolStripButtonLoadFromModule_Click(object sender, EventArgs e)
         {
-            Packets.ReadRequestPacket_MC01 ReadInterfRS485Packet = new Packets.ReadRequestPacket_MC01(interfRS485, 0);
-            Packets.ReadRequestPacket_MC01 ReadInterfCANPacket = new Packets.ReadRequestPacket_MC01(interfCAN, 0, LoadFromStructure); 
+            new Packets.ReadRequestPacket_MC01(interfRS485, 0);
+            new Packets.ReadRequestPacket_MC01(interfCAN, 0, LoadFromStructure);
         }
 
         private void toolStripButtonSaveToModule_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Записать настройки интерфейсов в модуль?", "Подтверждение", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                Packets.WriteRequestPacket_MC01 WriteInterfRS485Packet = new Packets.WriteRequestPacket_MC01(interfRS485, 0);
-                Packets.WriteRequestPacket_MC01 WriteInterfCANPacket = new Packets.WriteRequestPacket_MC01(interfCAN, 0);
+                new Packets.WriteRequestPacket_MC01(interfRS485, 0);
+                new Packets.WriteRequestPacket_MC01(interfCAN, 0);
             }
         }
 

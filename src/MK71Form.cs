@@ -121,8 +121,8 @@ namespace MK71
         void Test()
         {
             SystemSettings SysStret = new SystemSettings();
-            SysStret.LogicOffStartUp = (decimal)11.1;
-            SysStret.LogicIn_Delay = (decimal)2.2;
+            SysStret.LogicOffStartUp = 11.1m;
+            SysStret.LogicIn_Delay = 2.2m;
             SysStret.LogicIn_Inver_1 = false;
             SysStret.LogicIn_Inver_2 = true;
             for (int i = 0; i < MK71DataClass.s_LogicInsCount; ++i)
@@ -724,9 +724,9 @@ namespace MK71
                 }
             }
             Singleton<ModuleCommunicator>.Instance().Connect();
-            SetOffModePacket_MC01 packet1 = new SetOffModePacket_MC01();
-            SetI2C2ModePacket_MC01 packet2 = new SetI2C2ModePacket_MC01();
-            CreateConnectPacket_MC01 packet3 = new CreateConnectPacket_MC01();
+            new SetOffModePacket_MC01();
+            new SetI2C2ModePacket_MC01();
+            new CreateConnectPacket_MC01();
             new ReadRequestPacket_MC01(m_InformationForm.iDSoftware, 0);
             new ReadRequestPacket_MC01(m_InformationForm.iDDevice, 0, m_InformationForm.LoadFromStructure);
         }

@@ -108,7 +108,7 @@ namespace MK71
         /// </summary>
         public void Set(SystemSettings.TLogicElement LogicElement)
         {
-            cbNumOutput.SelectedIndex = (int)LogicElement.NumOutput;
+            cbNumOutput.SelectedIndex = LogicElement.NumOutput;
             cbWarning.Checked = LogicElement.Warning;
             cbAlarm.Checked = LogicElement.Alarm;
         }

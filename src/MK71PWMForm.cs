@@ -125,7 +125,7 @@ namespace MK71
                     // Volts go back to a 0–255 byte: 5 V → 255, 2.5 V → 127.5, which
                     // Convert.ToByte rounds to even, giving 128. Clamping in CalcYPoints keeps the
                     // value within byte range.
-                    pWMBuffer.PWM_Buffer[i] = Convert.ToByte((double)(y[i]) / MaxVal * 255);
+                    pWMBuffer.PWM_Buffer[i] = Convert.ToByte(y[i] / MaxVal * 255);
                 }
                 // деактивировать кнопку
                 bAccept.Enabled = false;

@@ -483,8 +483,7 @@ namespace MK71
 
         public override byte[] GetData()
         {
-            byte[] _Bytes = PWM_Buffer;
-            return _Bytes;
+            return PWM_Buffer;
         }
 
         public override void SetData(byte[] Buff)

@@ -35,7 +35,7 @@ namespace MK71.Packets
             // The copied length is capped by the count in the answer, the requested count, the
             // bytes actually received and the room left in the shared buffer, so a short or bad
             // answer cannot overrun it.
-            int length = Math.Min((int)SubBuff[3 + isNot_eI2C1], (int)m_Count);
+            int length = Math.Min(SubBuff[3 + isNot_eI2C1], m_Count);
             length = Math.Min(length, SubBuff.Length - srcOffset);
             length = Math.Min(length, m_arCommonBuff.Length - dstOffset);
 
@@ -65,13 +65,13 @@ namespace MK71.Packets
             bool isNot_eI2C1 = (s_ModeMC01 != EModeMC01.eI2C1);
             int k = 0;
             m_arTransBuff = new byte[5 + Convert.ToInt32(isNot_eI2C1)];
-            m_arTransBuff[k++] = (byte)0x44;
+            m_arTransBuff[k++] = 0x44;
             m_arTransBuff[k++] = s_AdressOnBus;
             // The high address byte is sent only outside eI2C1 mode; in eI2C1 the address is cut
             // to its low byte.
             if (isNot_eI2C1) m_arTransBuff[k++] = (byte)(m_Address >> 8);
             m_arTransBuff[k++] = (byte)(m_Address & 0xFF);
-            m_arTransBuff[k++] = (byte)(m_Count);
+            m_arTransBuff[k++] = m_Count;
             m_arTransBuff[k] = CalcCRC8(k - 1, 1);
 
             // Example: outside eI2C1 with 64 bytes requested, the expected answer is 5 + 1 + 64 =
