@@ -55,21 +55,21 @@ namespace MK71
 		public bool[][] Inputs { 
 			get
 			{
-				bool[][] m_Inputs = new bool[6][];
+				bool[][] inputs = new bool[6][];
 				for(int i=0; i<6; i++)
 				{
-					m_Inputs[i] = new bool[s_LogicInsCount / 6];
+					inputs[i] = new bool[s_LogicInsCount / 6];
 				}
 				for(int i=0; i<(s_LogicInsCount / 6); i++)
 				{
-					m_Inputs[0][i] = ((input_A & (0x01 << i)) == (0x01 << i));
-					m_Inputs[1][i] = ((input_B & (0x01 << i)) == (0x01 << i));
-					m_Inputs[2][i] = ((input_C & (0x01 << i)) == (0x01 << i));
-					m_Inputs[3][i] = ((input_A & (0x01 << (8 + i))) == (0x01 << (8 + i)));
-					m_Inputs[4][i] = ((input_B & (0x01 << (8 + i))) == (0x01 << (8 + i)));
-					m_Inputs[5][i] = ((input_C & (0x01 << (8 + i))) == (0x01 << (8 + i)));
+					inputs[0][i] = ((input_A & (0x01 << i)) == (0x01 << i));
+					inputs[1][i] = ((input_B & (0x01 << i)) == (0x01 << i));
+					inputs[2][i] = ((input_C & (0x01 << i)) == (0x01 << i));
+					inputs[3][i] = ((input_A & (0x01 << (8 + i))) == (0x01 << (8 + i)));
+					inputs[4][i] = ((input_B & (0x01 << (8 + i))) == (0x01 << (8 + i)));
+					inputs[5][i] = ((input_C & (0x01 << (8 + i))) == (0x01 << (8 + i)));
 				}
-				return m_Inputs;
+				return inputs;
 			} 
 		}
 		// Достоверность значений на входах
@@ -82,21 +82,21 @@ namespace MK71
 		public bool[][] TimeValid { 
 			get
 			{
-				bool[][] m_TimeValid = new bool[6][];
+				bool[][] timeValid = new bool[6][];
 				for(int i=0; i<6; i++)
 				{
-					m_TimeValid[i] = new bool[s_LogicInsCount / 6];
+					timeValid[i] = new bool[s_LogicInsCount / 6];
 				}
 				for(int i=0; i<(s_LogicInsCount / 6); i++)
 				{
-					m_TimeValid[0][i] = ((timeValid_A & (0x01 << i)) == (0x01 << i));
-					m_TimeValid[1][i] = ((timeValid_B & (0x01 << i)) == (0x01 << i));
-					m_TimeValid[2][i] = ((timeValid_C & (0x01 << i)) == (0x01 << i));
-					m_TimeValid[3][i] = ((timeValid_A & (0x01 << (8 + i))) == (0x01 << (8 + i)));
-					m_TimeValid[4][i] = ((timeValid_B & (0x01 << (8 + i))) == (0x01 << (8 + i)));
-					m_TimeValid[5][i] = ((timeValid_C & (0x01 << (8 + i))) == (0x01 << (8 + i)));
+					timeValid[0][i] = ((timeValid_A & (0x01 << i)) == (0x01 << i));
+					timeValid[1][i] = ((timeValid_B & (0x01 << i)) == (0x01 << i));
+					timeValid[2][i] = ((timeValid_C & (0x01 << i)) == (0x01 << i));
+					timeValid[3][i] = ((timeValid_A & (0x01 << (8 + i))) == (0x01 << (8 + i)));
+					timeValid[4][i] = ((timeValid_B & (0x01 << (8 + i))) == (0x01 << (8 + i)));
+					timeValid[5][i] = ((timeValid_C & (0x01 << (8 + i))) == (0x01 << (8 + i)));
 				}
-				return m_TimeValid;
+				return timeValid;
 			} 
 		}
 		// Состояние памяти
@@ -109,21 +109,21 @@ namespace MK71
 		public bool[][] Memory { 
 			get
 			{
-				bool[][] m_Memory = new bool[6][];
+				bool[][] memory = new bool[6][];
 				for(int i=0; i<6; i++)
 				{
-					m_Memory[i] = new bool[s_LogicInsCount / 6];
+					memory[i] = new bool[s_LogicInsCount / 6];
 				}
 				for(int i=0; i<(s_LogicInsCount / 6); i++)
 				{
-					m_Memory[0][i] = ((memory_A & (0x01 << i)) == (0x01 << i));
-					m_Memory[1][i] = ((memory_B & (0x01 << i)) == (0x01 << i));
-					m_Memory[2][i] = ((memory_C & (0x01 << i)) == (0x01 << i));
-					m_Memory[3][i] = ((memory_A & (0x01 << (8 + i))) == (0x01 << (8 + i)));
-					m_Memory[4][i] = ((memory_B & (0x01 << (8 + i))) == (0x01 << (8 + i)));
-					m_Memory[5][i] = ((memory_C & (0x01 << (8 + i))) == (0x01 << (8 + i)));
+					memory[0][i] = ((memory_A & (0x01 << i)) == (0x01 << i));
+					memory[1][i] = ((memory_B & (0x01 << i)) == (0x01 << i));
+					memory[2][i] = ((memory_C & (0x01 << i)) == (0x01 << i));
+					memory[3][i] = ((memory_A & (0x01 << (8 + i))) == (0x01 << (8 + i)));
+					memory[4][i] = ((memory_B & (0x01 << (8 + i))) == (0x01 << (8 + i)));
+					memory[5][i] = ((memory_C & (0x01 << (8 + i))) == (0x01 << (8 + i)));
 				}
-				return m_Memory;
+				return memory;
 			} 
 		}
 		// Статус выходов ПЛИС
@@ -160,12 +160,12 @@ namespace MK71
 		public bool[] CPLD_KeySetup { 
 			get 
 			{
-				bool[] m_CPLD_KeySetup = new bool[8];
+				bool[] keySetup = new bool[8];
 				for(int i=0; i<8; i++)
 				{
-					m_CPLD_KeySetup[i] = ((cPLD_KeySetup & (0x01 << i)) == (0x01 << i));
+					keySetup[i] = ((cPLD_KeySetup & (0x01 << i)) == (0x01 << i));
 				}
-				return m_CPLD_KeySetup;
+				return keySetup;
 			}
 		}
 		// Состояния контактов ЦПУ

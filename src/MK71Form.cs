@@ -120,24 +120,24 @@ namespace MK71
 
         void Test()
         {
-            SystemSettings SysStret = new SystemSettings();
-            SysStret.LogicOffStartUp = 11.1m;
-            SysStret.LogicIn_Delay = 2.2m;
-            SysStret.LogicIn_Inver_1 = false;
-            SysStret.LogicIn_Inver_2 = true;
+            SystemSettings SysSettings = new SystemSettings();
+            SysSettings.LogicOffStartUp = 11.1m;
+            SysSettings.LogicIn_Delay = 2.2m;
+            SysSettings.LogicIn_Inver_1 = false;
+            SysSettings.LogicIn_Inver_2 = true;
             for (int i = 0; i < MK71DataClass.s_LogicInsCount; ++i)
             {
-                SysStret.LogicMatrix[i].NumOutput = (byte)(i % MK71DataClass.s_LogicOutsCount);
-                SysStret.LogicMatrix[i].Warning = false;
-                SysStret.LogicMatrix[i].Alarm = true;
+                SysSettings.LogicMatrix[i].NumOutput = (byte)(i % MK71DataClass.s_LogicOutsCount);
+                SysSettings.LogicMatrix[i].Warning = false;
+                SysSettings.LogicMatrix[i].Alarm = true;
             }
 
-            byte[] by = SysStret.GetData();
+            byte[] by = SysSettings.GetData();
 
-            SystemSettings SysStret1 = new SystemSettings();
-            SysStret1.SetData(by);
+            SystemSettings SysSettingsRead = new SystemSettings();
+            SysSettingsRead.SetData(by);
 
-            Text = "LOSU: " + SysStret1.LogicOffStartUp + ", LogMatr: " + SysStret1.LogicMatrix[2].NumOutput;
+            Text = "LOSU: " + SysSettingsRead.LogicOffStartUp + ", LogMatr: " + SysSettingsRead.LogicMatrix[2].NumOutput;
         }
 
         void SetLogicIns(bool[][] Inputs, bool[][] Memory, bool[][] TimeValid)

@@ -68,7 +68,7 @@ namespace MK71
             resources.ApplyResources(this.textBoxPWMFunction, "textBoxPWMFunction");
             this.textBoxPWMFunction.Name = "textBoxPWMFunction";
             this.textBoxPWMFunction.TextChanged += new System.EventHandler(this.DataChange);
-            this.textBoxPWMFunction.Leave += new System.EventHandler(this.textBox1_Leave);
+            this.textBoxPWMFunction.Leave += new System.EventHandler(this.textBoxPWMFunction_Leave);
             this.textBoxPWMFunction.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxPWMFunction_KeyPress);
             // 
             // labelPWMFunction

@@ -195,7 +195,7 @@ namespace MK71
         /// <summary>
         /// Поле функции потеряло фокус
         /// </summary>
-        private void textBox1_Leave(object sender, EventArgs e)
+        private void textBoxPWMFunction_Leave(object sender, EventArgs e)
         {
         }
 

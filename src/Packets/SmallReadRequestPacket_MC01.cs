@@ -17,7 +17,7 @@ namespace MK71.Packets
         private MK71DataClass m_DataClass;
 
         private OnSuccessFunction onSuccess = null;
-        private OnSuccessFunctionWithParam onSuccess2 = null;
+        private OnSuccessFunctionWithParam onSuccessWithParam = null;
 
         public delegate void OnSuccessFunction();
         public delegate void OnSuccessFunctionWithParam(MK71DataClass DataClass);
@@ -51,8 +51,8 @@ namespace MK71.Packets
             if (onSuccess != null)
                 onSuccess();
 
-            if (onSuccess2 != null)
-                onSuccess2(m_DataClass);
+            if (onSuccessWithParam != null)
+                onSuccessWithParam(m_DataClass);
         }
 
         public SmallReadRequestPacket_MC01(MK71DataClass DataClass, int Num, int Count, UInt16 Address, byte Priority, byte[] Buff)
@@ -92,7 +92,7 @@ namespace MK71.Packets
         public SmallReadRequestPacket_MC01(MK71DataClass DataClass, int Num, int Count, UInt16 Address, byte Priority, byte[] Buff, OnSuccessFunctionWithParam OnSuccess)
             : this(DataClass, Num, Count, Address, Priority, Buff)
         {
-            onSuccess2 += OnSuccess;
+            onSuccessWithParam += OnSuccess;
         }
 
     }
