@@ -95,8 +95,8 @@ namespace MK71
                 }
                 else
                 {
-                    // Values inside the range are truncated toward zero to one decimal place;
-                    // Convert.ToInt32 rounds to even, so 2.37 gives 23.7 then 24, shown as 2.4.
+                    // Values inside the range are rounded to one decimal place; Convert.ToInt32
+                    // rounds to even, so 2.37 gives 23.7 then 24, shown as 2.4.
                     textBox.Text = (Convert.ToInt32(Val * 10) / 10.0).ToString();
                 }
             }

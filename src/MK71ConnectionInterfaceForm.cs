@@ -165,7 +165,7 @@ namespace MK71
 
         private void CheckUInt16(object sender, EventArgs e)
         {
-            EditFunctions.CheckInt((TextBox)sender, 0, 65535);
+            EditFunctions.CheckInt((TextBox)sender, 0, UInt16.MaxValue);
         }
 
         private void DataChange(object sender, EventArgs e)

@@ -426,7 +426,7 @@ namespace MK71
             {
                 return false;
             }
-            for (int i = 0; i < 4; ++i)
+            for (int i = 0; i < FileHistoryList.FileListCapacity; ++i)
                 m_FileHistoryList.Add((string)key.GetValue("Файл" + i, ""));
             key.Close();
 
