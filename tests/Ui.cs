@@ -156,10 +156,12 @@ namespace MK71.Tests
         }
 
         /// <summary>
-        /// Отписывает от связи лишнее главное окно теста и его журнал, чтобы они не мешали другим тестам
+        /// Отписывает от связи лишнее главное окно теста и его журнал и снимает его опрос состояния,
+        /// чтобы они не мешали другим тестам
         /// </summary>
         public static void Forget(MK71Form form)
         {
+            Run(() => Field<System.Windows.Forms.Timer>(form, "timerReadInOutStatus").Stop());
             var targets = new object[] { form, Field<object>(form, "m_ComPortForm") };
             foreach (FieldInfo field in typeof(ModuleCommunicator).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
             {
@@ -171,6 +173,8 @@ namespace MK71.Tests
                         handlers = Delegate.Remove(handlers, handler);
                 field.SetValue(Communicator, handlers);
             }
+            //запрос состояния, поставленный окном, вызвал бы его после закрытия
+            Queue.Clear();
         }
 
         public static T Field<T>(object owner, string name)
